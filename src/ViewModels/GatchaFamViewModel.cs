@@ -44,6 +44,11 @@ namespace FlyffLegacyTools.ViewModels
         private const int price777 = 777;
         private const int price10 = 1350;
 
+        /// <summary>
+        /// Gems spent since the last reset, each press adding its own cost as it is made.
+        /// </summary>
+        private int diamonds;
+
         private bool haveEvent777;
         public bool HaveEvent777
         {
@@ -76,6 +81,7 @@ namespace FlyffLegacyTools.ViewModels
             {
                 Resume = string.Empty;
                 Attempts.Clear();
+                diamonds = 0;
             });
         }
 
@@ -86,6 +92,7 @@ namespace FlyffLegacyTools.ViewModels
         void Try()
         {
             GlobalService.Instance.AnalyticsService.LogEvent("Try Gatcha 1 by 1");
+            var count = Attempts.Count;
             if (FamSelected?.FamType != null)
             {
                 Familier f;
@@ -98,6 +105,7 @@ namespace FlyffLegacyTools.ViewModels
             else
                 Attempts.Add(Gatcha());
 
+            diamonds += (Attempts.Count - count) * price;
             SetResume();
         }
 
@@ -109,6 +117,7 @@ namespace FlyffLegacyTools.ViewModels
         void Try10()
         {
             GlobalService.Instance.AnalyticsService.LogEvent("Try Gatcha 10");
+            var count = Attempts.Count;
             if (FamSelected?.FamType != null)
             {
                 var f = new Familier();
@@ -157,7 +166,8 @@ namespace FlyffLegacyTools.ViewModels
                 }
             }
 
-            SetResume(true);
+            diamonds += (Attempts.Count - count) / 10 * (haveEvent777 ? price777 : price10);
+            SetResume();
         }
 
         /// <summary>
@@ -244,7 +254,7 @@ namespace FlyffLegacyTools.ViewModels
             return Fams.Last();
         }
 
-        void SetResume(bool ten = false)
+        void SetResume()
         {
             if (Attempts?.Count > 0)
             {
@@ -274,14 +284,7 @@ namespace FlyffLegacyTools.ViewModels
                         list.Spans.Add(new Span() { Text = Environment.NewLine });
                     }
 
-                    // With the ten flag set, every logged draw is billed at a tenth of the
-                    // ten-draw price. For example, 30 draws cost 30 * 1350 / 10 = 4050 gems, or 30
-                    // * 777 / 10 = 2331 with the event. Single and ten-draw attempts mixed before
-                    // a reset are billed all at the rate of the last button pressed.
-                    var diamonds = Attempts.Count * price;
-                    if (ten)
-                        diamonds = haveEvent777 ? Attempts.Count * price777 / 10 : Attempts.Count * price10 / 10;
-
+                    // The sum of what each press cost since the last reset.
                     var priceText = $"{AppResources.Diamond}s : {diamonds}";
                     var priceSpan = new Span { Text = priceText, ForegroundColor = Color.DarkGoldenrod };
                     list.Spans.Add(priceSpan);

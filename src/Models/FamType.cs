@@ -1,0 +1,10 @@
+namespace FlyffLegacyTools.Models
+{
+    public enum FamType
+    {
+        Dragon,
+        DragonEmeraude,
+        DragonSapphire,
+        Licorne
+    }
+}
