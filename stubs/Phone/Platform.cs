@@ -2,7 +2,6 @@
 // resources, the analytics service and the main thread. No platform renderer runs here.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
