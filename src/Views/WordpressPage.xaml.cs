@@ -6,17 +6,17 @@ using Xamarin.Forms.Xaml;
 
 namespace FlyffLegacyTools.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class WordpressPage : ContentPage
-	{
-		/// <summary>
-		/// Shows the guide blog's posts of one category.
-		/// </summary>
-		public WordpressPage(CategoryEnum category)
-		{
-			InitializeComponent();
-			GlobalService.Instance.AnalyticsService.LogEvent("LoadWordpressPage");
-			BindingContext = new WordpressViewModel(category);
-		}
-	}
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WordpressPage : ContentPage
+    {
+        /// <summary>
+        /// Shows the guide blog's posts of one category.
+        /// </summary>
+        public WordpressPage(CategoryEnum category)
+        {
+            InitializeComponent();
+            GlobalService.Instance.AnalyticsService.LogEvent("LoadWordpressPage");
+            BindingContext = new WordpressViewModel(category);
+        }
+    }
 }

@@ -42,7 +42,7 @@ namespace FlyffLegacyTools.Phone
         /// <summary>
         /// Gives Xamarin.Forms its platform services and starts the app, as LoadApplication does.
         /// </summary>
-        public static App Start()
+        public static void Start()
         {
             mainThread = new MainThread();
             SynchronizationContext.SetSynchronizationContext(mainThread);
@@ -52,7 +52,6 @@ namespace FlyffLegacyTools.Phone
             DependencyService.Register<IAnalyticsService, Analytics>();
             App = new App();
             mainThread.RunUntilIdle();
-            return App;
         }
 
         /// <summary>
