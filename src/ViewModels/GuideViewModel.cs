@@ -27,10 +27,9 @@ namespace FlyffLegacyTools.ViewModels
         public GuideViewModel()
         {
             Title = Resources.AppResources.TitleGuide;
-            var current = Connectivity.NetworkAccess;
             // Connectivity is read once, so NoInternet does not change if the network returns
             // while the page is open.
-            NoInternet = current != NetworkAccess.Internet;
+            NoInternet = Connectivity.NetworkAccess != NetworkAccess.Internet;
         }
 
         /// <summary>
