@@ -14,7 +14,7 @@ namespace FlyffLegacyTools.Views
             InitializeComponent();
 
             // Logged once per page construction, after the view model exists via XAML.
-            FlyffLegacyTools.Services.GlobalService.Instance.AnalyticsService.LogEvent("Gatcha Fam"); ;
+            FlyffLegacyTools.Services.GlobalService.Instance.AnalyticsService.LogEvent("Gatcha Fam");
         }
     }
 }
