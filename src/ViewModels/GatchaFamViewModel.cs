@@ -120,7 +120,7 @@ namespace FlyffLegacyTools.ViewModels
             var count = Attempts.Count;
             if (FamSelected?.FamType != null)
             {
-                var f = new Familier();
+                Familier f;
                 var list = new List<Familier>();
                 do
                 {
