@@ -1,4 +1,4 @@
-// Stand-in for the Toast.Plugin package: a toast is a line `Toast: <message>` on the phone
+// Stand-in for the Plugin.Toast package: a toast is a line `Toast: <message>` on the phone
 // stand-in's screen, which is standard output.
 using System;
 
